@@ -666,6 +666,22 @@ public class gamecntroler : MonoBehaviour
         // must be a direct child of it, and destroying it lowers the count.
         childcount = destructible[valueis-1].transform.childCount;
         TextUpdate();
+        // With no enemy left the level is won: it freezes, the next level unlocks when this one
+        // was the highest reached, and the last level shows the all-complete dialog.
+        if (childcount == 0 && levelcompltchk == true)
+        {
+            ScaleChangetoZero();
+            gameoverchk = false;
+            levelcompltchk = false;
+            timeoverchk = false;
+            pausechk = false;
+            levelscompletlist = true;
+            Endfuntion();
+            if (valueis == levelsdata.Length)
+                levleallgamecomplet.SetActive(true);
+            else
+                levlecompletedialog.SetActive(true);
+        }
 
         // Slots are checked in a fixed order and slot 2 is never checked, so ActiveWeapon keeps
         // its old value while slot 2 is the one in use.

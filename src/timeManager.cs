@@ -61,7 +61,10 @@ public class timeManager : MonoBehaviour
             if (LevelTime > ThirdStarTime)
             {
                 if (GameObject.Find("gamecontroller").GetComponent<gamecntroler>().timeoverchk)
+                {
                     star = 0;
+                    timeoverfun();
+                }
             }
 
             LevelTime += Time.deltaTime;
