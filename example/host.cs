@@ -50,7 +50,7 @@ public static class host
             UnityEngine.Object.Destroy(other);
         }
         else if (w.Length == 2 && w[0] == "kill" && find(w[1]) != null) UnityEngine.Object.Destroy(find(w[1]));
-        else if (w.Length == 2 && w[0] == "health" && float.TryParse(w[1], out number)) find("HealthBar").GetComponent<Slider>().value = number;
+        else if (w.Length == 2 && w[0] == "health" && find("HealthBar") != null && float.TryParse(w[1], out number)) find("HealthBar").GetComponent<Slider>().value = number;
         else if (w.Length == 2 && w[0] == "wait" && float.TryParse(w[1], out number))
         {
             for (int i = 0; i < Math.Round(number / Engine.frameLength) && !Engine.quit; i++) Engine.Frame();
