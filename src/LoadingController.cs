@@ -44,7 +44,7 @@ public class LoadingController : MonoBehaviour {
 	void Update ()
 	{
 		// Each frame with loadingrot true starts a new nextmovment, so several overlap during the
-		// 3.5 s; thishurdal in menumovment keeps the menu setup to a single run.
+		// 3.5 s; the first to finish clears loadingrot and the rest stop there.
 		if (loadingrot) {
 			loadinitems.SetActive (true);
 			menuitems.SetActive (false);
@@ -71,6 +71,7 @@ public class LoadingController : MonoBehaviour {
 	IEnumerator nextmovment(float waitTime)
 	{
 		yield return new WaitForSeconds (waitTime);
+		if (!loadingrot) yield break;
 		loadinitems.SetActive (false);
 		camer1.SetActive (false);
 		camera2.SetActive (true);

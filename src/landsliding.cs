@@ -10,7 +10,7 @@ public class landsliding : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        
+        OriginalPos = rcccam.transform.position;
     }
      
     
@@ -35,11 +35,8 @@ public class landsliding : MonoBehaviour
             landslidingrocks.SetActive(true);
         }
        
-        // The current position is read again each step, so the offsets add up and the camera
-        // drifts instead of going back to its start.
-        OriginalPos = rcccam.transform.position;
-        // Each step moves the camera by up to ShakeIntensity units, for example up to 1 unit in
-        // any direction with the default.
+        // Each step places the camera up to ShakeIntensity units from its start position, for
+        // example up to 1 unit in any direction with the default.
         rcccam.transform.position = OriginalPos + Random.insideUnitSphere * ShakeIntensity;
     }
 }

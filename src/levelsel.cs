@@ -62,8 +62,7 @@ public class levelsel : MonoBehaviour {
 		}
 		
 		// While loadingrot stays true, every frame starts another nextmovment coroutine, so many
-		// run during the 3.5 s wait; the first to finish clears loadingrot and the rest repeat the
-		// same switch.
+		// run during the 3.5 s wait; the first to finish clears loadingrot and the rest stop there.
 		if (loadingrot) {
 			loadinitems.SetActive (true);
 			menuitems.SetActive (false);
@@ -93,6 +92,7 @@ public class levelsel : MonoBehaviour {
 	IEnumerator nextmovment(float waitTime)
 	{
 		yield return new WaitForSeconds (waitTime);
+		if (!loadingrot) yield break;
 		loadinitems.SetActive (false);
 		rateusbtn1.SetActive (true);
 		camer1.SetActive (false);
@@ -267,7 +267,7 @@ public class levelsel : MonoBehaviour {
 	}
 	/// <summary>
 	/// thishurdal makes the first menu reveal happen once, and showAd makes the state change to 0
-	/// happen once, even when several coroutines get here.
+	/// happen once.
 	/// </summary>
 	private IEnumerator menumovment(float waitTime)
 	{

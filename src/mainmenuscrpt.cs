@@ -33,8 +33,7 @@ public class mainmenuscrpt : MonoBehaviour {
 		for (int i = 0; i < PlayerPrefs.GetInt ("Level"); i++) {
 			LevelSelectionObject.GetComponent<levelSelectionis> ().locksimg [i].SetActive (false);
 		}
-		// The first group is shown after about 0.001 s through btnlvl8th1, which in this scene
-		// leaves nextlvlsare off.
+		// The first group is shown after about 0.001 s through btnlvl8th1.
 		levelshow ();
 		// Sets Constant state 0 on entry; the meaning of the value lives in Constant.
 		Constant.GetInstance.changeState (0);
@@ -127,6 +126,7 @@ public class mainmenuscrpt : MonoBehaviour {
 	private IEnumerator btnlvl8th1(float waitTime)
 	{
 		yield return new WaitForSeconds(waitTime);
+		nextlvlsare.SetActive(true);
 		firstlvl8.SetActive(true);
 		backbtnis.SetActive(true);
 

@@ -169,5 +169,12 @@ public class level : play
         Assert.NotEqual(before, find("rcccam").transform.position);
         run("touch landsliding Player");
         Assert.True(shown("landslidingrocks"));
+        // The camera shakes around where it started and does not drift off.
+        for (int i = 0; i < 20; i++)
+        {
+            run("touch landsliding Player");
+            Vector3 p = find("rcccam").transform.position;
+            Assert.InRange((p.x - before.x) * (p.x - before.x) + (p.y - before.y) * (p.y - before.y) + (p.z - before.z) * (p.z - before.z), 0, 1);
+        }
     }
 }

@@ -61,7 +61,7 @@ public class menus : play
         run("wait 4", "tap nextbtnis", "wait 0.1");
         Assert.True(shown("secondlvl16") && shown("previoulvlare") && shown("level16camera") && !shown("firstlvl8") && !shown("level1camera"));
         run("tap previousbtnis", "wait 0.1");
-        Assert.True(shown("firstlvl8") && shown("nextlvlsare") && shown("backbtnis") && !shown("secondlvl16") && !shown("menuitems"));
+        Assert.True(shown("firstlvl8") && shown("nextlvlsare") && shown("backbtnis") && !shown("secondlvl16") && !shown("menuitems") && !shown("camera2"));
         run("tap backbtnmainmenu", "wait 1.4");
         Assert.False(shown("menuitems"));
         run("wait 0.2");
@@ -118,7 +118,7 @@ public class menus : play
         run("tap btnplay", "wait 0.1", "tap nextbtnis", "wait 0.1");
         Assert.True(shown("secondlvl16") && shown("previoulvlare") && !shown("firstlvl8"));
         run("tap previousbtnis", "wait 0.1");
-        Assert.True(shown("firstlvl8") && !shown("secondlvl16") && !shown("previoulvlare"));
+        Assert.True(shown("firstlvl8") && shown("nextlvlsare") && !shown("secondlvl16") && !shown("previoulvlare"));
         run("tap settingactive");
         Assert.True(shown("settingpanalactive"));
         run("tap backsettingbtn");
@@ -164,10 +164,9 @@ public class menus : play
     public void loading_menu_opens_the_level_list_in_place()
     {
         begin("Loading");
-        // The loading coroutines that Update starts each frame go on finishing until 7 s.
-        run("wait 7.1", "tap btnplay", "wait 0.1");
+        run("wait 3.6", "tap btnplay", "wait 0.1");
         Assert.Equal("Loading", Engine.scene);
-        Assert.True(!shown("menuitems") && shown("level1camera") && shown("firstlvl8") && shown("nextlvlsare") && shown("backbtnis"));
+        Assert.True(!shown("menuitems") && !shown("camera2") && shown("level1camera") && shown("firstlvl8") && shown("nextlvlsare") && shown("backbtnis"));
         run("tap nextbtnis", "wait 0.1");
         Assert.True(shown("secondlvl16") && shown("previoulvlare") && !shown("firstlvl8"));
         run("tap previousbtnis", "wait 0.1");
