@@ -79,7 +79,7 @@ public class gamecntroler : MonoBehaviour
     {
         
 
-        if (levelsel.Indity.soundis == true)
+        if (levelsel.Instance.soundis == true)
         {
             sound.SetActive(true);
 

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Main-menu controller: plays a timed loading sequence, swaps cameras, pages between two level
-/// groups and owns the sound toggle and exit dialog. Start publishes this instance through Indity.
+/// groups and owns the sound toggle and exit dialog. Start publishes itself as Instance.
 /// </summary>
 public class levelsel : MonoBehaviour {
     public GameObject playbnis1, settingbtn1, btntouch, btnsteering, rateusbtn1, mainmenutext, loadingtxt, nextlvlsare;
@@ -26,9 +26,9 @@ public class levelsel : MonoBehaviour {
 	private Transform target;
 	public float smoothTime = 0.3f;
 	private Vector3 velocity = Vector3.zero;
-	public static levelsel Indity;
+	public static levelsel Instance;
 	void Start () {
-		Indity = this;
+		Instance = this;
 		thishurdal = true;
 		gameescape = true;
 		// A stored "Level" of 0 means no progress yet, so the first level is always unlocked.
